@@ -138,7 +138,7 @@ namespace BikerMelee
             if (memAddr != IntPtr.Zero)
             {
                 // get the relative address and rip relative it
-                var relativeAddress = IntPtr.Add(memAddr, (int)Marshal.ReadInt32(IntPtr.Add(memAddr, 1)));
+                var relativeAddress = IntPtr.Add(memAddr, Marshal.ReadInt32(IntPtr.Add(memAddr, 1)));
                 // The rel32 displacement is measured from the end of the 5-byte E8 call, so the
                 // target is match + displacement + 5; the read at offset 1 skips the E8 opcode
                 // byte.

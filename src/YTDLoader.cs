@@ -179,18 +179,16 @@ namespace BikerMelee
                 _tlsContextOfMainThread = (IntPtr)oTlsContextOfMainThread.GetValue(currentDomain);
             }
 
-            string textureDir = IsGen9() ? "Enhanced" : "Legacy";
-
             // Check if it's Enhanced/Legacy, and load the respective YTD file
             if(IsGen9())
             {
                 // Enhanced uses an absolute path from the app base directory, while Legacy uses a
                 // path relative to the working directory.
-                var result = RegisterIndividualFile(AppDomain.CurrentDomain.BaseDirectory + "/BikerMeleeInSP/YTD/Enhanced/BikerMelee.ytd", true, "BikerMelee.ytd");
+                RegisterIndividualFile(AppDomain.CurrentDomain.BaseDirectory + "/BikerMeleeInSP/YTD/Enhanced/BikerMelee.ytd", true, "BikerMelee.ytd");
             }
             else
             {
-                var result = RegisterIndividualFile("scripts/BikerMeleeInSP/YTD/Legacy/BikerMelee.ytd", true, "BikerMelee.ytd");
+                RegisterIndividualFile("scripts/BikerMeleeInSP/YTD/Legacy/BikerMelee.ytd", true, "BikerMelee.ytd");
             }
         }
     }
